@@ -26,7 +26,7 @@ namespace Infragistics.Win
 
     public enum UIElementBorderStyle { Default, None, Solid, Dashed, Inset, Raised, Rounded1 }
 
-    public enum UIElementButtonStyle { Default, Flat, Button3D, Borderless, Office2003, Excel2007, Office2010 }
+    public enum UIElementButtonStyle { Default, Flat, Button3D, Office2003, Excel2007, Office2010 }
 
     // Color.Empty is "not set".
     public struct AppearanceData

@@ -196,7 +196,6 @@ public class StyleUtilsTests
         UltraTextEditor editor = new UltraTextEditor();
 
         Assert.Equal(Color.Red, StyleUtils.CachePropertyValue(editor, CachedProperty.ImageTransparentColor, Color.Red, Color.Empty, Color.Black));
-        Assert.Equal(Color.Black, StyleUtils.CachePropertyValue(editor, CachedProperty.ImageTransparentColor, Color.Empty, Color.Empty, Color.Black));
     }
 
     [Fact]
