@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinEditors
             Role role,
             UIElementBorderStyle controlVal, UIElementBorderStyle resolveVal)
         {
-            UIElementBorderStyle styleVal = GetRoleBorderStyle((ComponentRole)StyleUtils.GetComponentRole(ultraCtrl), role);
+            UIElementBorderStyle styleVal = GetRoleBorderStyle(StyleUtils.GetComponentRole(ultraCtrl), role);
 
             return StyleUtils.CachePropertyValue(ultraCtrl,
                 prop,
@@ -219,7 +219,7 @@ namespace Infragistics.Win.UltraWinEditors
             Role role,
             UIElementButtonStyle controlVal, UIElementButtonStyle resolveVal)
         {
-            UIElementButtonStyle styleVal = GetRoleButtonStyle((ComponentRole)StyleUtils.GetComponentRole(ultraCtrl), role);
+            UIElementButtonStyle styleVal = GetRoleButtonStyle(StyleUtils.GetComponentRole(ultraCtrl), role);
 
             return StyleUtils.CachePropertyValue(ultraCtrl, prop,
                 styleVal,
