@@ -554,9 +554,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         internal static string GetRoleName(Role eRole)
         {
-            const int ROLES_WIDTH = 6;
-
-            for (int i = 0; i < ROLES.Length; i += ROLES_WIDTH)
+            for (int i = 0; i < ROLES.Length; i += ROLES_STEP)
             {
                 if (eRole == (Role)ROLES[i])
                     return (string)ROLES[i + ROLES_ROLE_NAME];
