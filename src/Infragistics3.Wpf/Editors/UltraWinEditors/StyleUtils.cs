@@ -623,10 +623,9 @@ namespace Infragistics.Win.UltraWinEditors
 
                 if ((matchComponent & matchComponent2) != 0)
                 {
-                    Role eRole = (Role)ROLES[i + ROLES_ROLE_ENUM];
                     string roleName = (string)ROLES[i + ROLES_ROLE_NAME];
                     object baseRole = ROLES[i + ROLES_BASE_ROLE_NAME];
-                    string baseRoleName = baseRole is Role ? StyleUtils.GetRoleName((Role)baseRole) : ((string)ROLES[i + ROLES_BASE_ROLE_NAME]);
+                    string baseRoleName = baseRole is Role ? StyleUtils.GetRoleName((Role)baseRole) : (string)baseRole;
                     RoleState stateFlags = (RoleState)ROLES[i + ROLES_STATES];
                     SupportedRoleProperties supportedProperties = (SupportedRoleProperties)ROLES[i + ROLES_SUPPORTED_PROPERTIES];
 
