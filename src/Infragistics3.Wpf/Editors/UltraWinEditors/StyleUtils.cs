@@ -619,9 +619,9 @@ namespace Infragistics.Win.UltraWinEditors
 
             for (int i = 0; i < ROLES.Length; i += ROLES_STEP)
             {
-                ComponentType matchComponent2 = (ComponentType)ROLES[i + ROLES_ASSOCIATED_COMPONENTS];
+                ComponentType associatedComponents = (ComponentType)ROLES[i + ROLES_ASSOCIATED_COMPONENTS];
 
-                if ((matchComponent & matchComponent2) != 0)
+                if ((matchComponent & associatedComponents) != 0)
                 {
                     string roleName = (string)ROLES[i + ROLES_ROLE_NAME];
                     object baseRole = ROLES[i + ROLES_BASE_ROLE_NAME];
